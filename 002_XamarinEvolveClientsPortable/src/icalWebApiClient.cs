@@ -17,9 +17,9 @@ namespace XamarinEvolve.Clients.Portable
     public class icalWebApiClient : WebApiClient
     {
         /// <summary>
-        /// Absolute address, so requests ignore BaseUrl.
+        /// Absolute address, so requests ignore BaseUrl. TIMETABLE_FEED_URL, when set, replaces it.
         /// </summary>
-        string url = "http://timetable-feed.example/timetable.json";
+        string url = Environment.GetEnvironmentVariable("TIMETABLE_FEED_URL") ?? "http://timetable-feed.example/timetable.json";
 
         public icalWebApiClient()
         {

@@ -277,6 +277,24 @@ namespace HockeyApp.Metrics
 		}
 #pragma warning restore 0169
 
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='getWriter' and count(parameter)=1 and parameter[1][@type='java.net.HttpURLConnection']]"
+		[Register ("getWriter", "(Ljava/net/HttpURLConnection;)Ljava/io/Writer;", "GetGetWriter_Ljava_net_HttpURLConnection_Handler")]
+		protected virtual unsafe global::Java.IO.Writer GetWriter (global::Java.Net.HttpURLConnection p0)
+		{
+			if (id_getWriter_Ljava_net_HttpURLConnection_ == IntPtr.Zero)
+				id_getWriter_Ljava_net_HttpURLConnection_ = JNIEnv.GetMethodID (class_ref, "getWriter", "(Ljava/net/HttpURLConnection;)Ljava/io/Writer;");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Java.IO.Writer> (JNIEnv.CallObjectMethod  (Handle, id_getWriter_Ljava_net_HttpURLConnection_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Java.IO.Writer> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getWriter", "(Ljava/net/HttpURLConnection;)Ljava/io/Writer;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
+
 		static Delegate cb_getWriter_Ljava_net_HttpURLConnection_;
 		/// <summary>
 		/// Java entry point for getWriter. It wraps the connection argument without owning it,
@@ -303,6 +321,24 @@ namespace HockeyApp.Metrics
 		}
 #pragma warning restore 0169
 
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='isExpected' and count(parameter)=1 and parameter[1][@type='int']]"
+		[Register ("isExpected", "(I)Z", "GetIsExpected_IHandler")]
+		protected virtual unsafe bool IsExpected (int p0)
+		{
+			if (id_isExpected_I == IntPtr.Zero)
+				id_isExpected_I = JNIEnv.GetMethodID (class_ref, "isExpected", "(I)Z");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod  (Handle, id_isExpected_I, __args);
+				else
+					return JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isExpected", "(I)Z"), __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_isExpected_I;
 		/// <summary>
 		/// The int argument is a JNI primitive, so it passes through unchanged, and the bool result
@@ -323,6 +359,24 @@ namespace HockeyApp.Metrics
 		}
 #pragma warning restore 0169
 
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='isRecoverableError' and count(parameter)=1 and parameter[1][@type='int']]"
+		[Register ("isRecoverableError", "(I)Z", "GetIsRecoverableError_IHandler")]
+		protected virtual unsafe bool IsRecoverableError (int p0)
+		{
+			if (id_isRecoverableError_I == IntPtr.Zero)
+				id_isRecoverableError_I = JNIEnv.GetMethodID (class_ref, "isRecoverableError", "(I)Z");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod  (Handle, id_isRecoverableError_I, __args);
+				else
+					return JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "isRecoverableError", "(I)Z"), __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_isRecoverableError_I;
 		/// <summary>
 		/// Same shape as n_IsExpected_I but calls IsRecoverableError. No references are created or
@@ -342,6 +396,24 @@ namespace HockeyApp.Metrics
 			return cb_isRecoverableError_I;
 		}
 #pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='loadData' and count(parameter)=1 and parameter[1][@type='java.io.File']]"
+		[Register ("loadData", "(Ljava/io/File;)Ljava/lang/String;", "GetLoadData_Ljava_io_File_Handler")]
+		protected virtual unsafe string LoadData (global::Java.IO.File p0)
+		{
+			if (id_loadData_Ljava_io_File_ == IntPtr.Zero)
+				id_loadData_Ljava_io_File_ = JNIEnv.GetMethodID (class_ref, "loadData", "(Ljava/io/File;)Ljava/lang/String;");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_loadData_Ljava_io_File_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "loadData", "(Ljava/io/File;)Ljava/lang/String;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
 
 		static Delegate cb_loadData_Ljava_io_File_;
 		/// <summary>
@@ -364,6 +436,29 @@ namespace HockeyApp.Metrics
 			return cb_loadData_Ljava_io_File_;
 		}
 #pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='onResponse' and count(parameter)=4 and parameter[1][@type='java.net.HttpURLConnection'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='java.io.File']]"
+		[Register ("onResponse", "(Ljava/net/HttpURLConnection;ILjava/lang/String;Ljava/io/File;)V", "GetOnResponse_Ljava_net_HttpURLConnection_ILjava_lang_String_Ljava_io_File_Handler")]
+		protected virtual unsafe void OnResponse (global::Java.Net.HttpURLConnection p0, int p1, string p2, global::Java.IO.File p3)
+		{
+			if (id_onResponse_Ljava_net_HttpURLConnection_ILjava_lang_String_Ljava_io_File_ == IntPtr.Zero)
+				id_onResponse_Ljava_net_HttpURLConnection_ILjava_lang_String_Ljava_io_File_ = JNIEnv.GetMethodID (class_ref, "onResponse", "(Ljava/net/HttpURLConnection;ILjava/lang/String;Ljava/io/File;)V");
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (native_p2);
+				__args [3] = new JValue (p3);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_onResponse_Ljava_net_HttpURLConnection_ILjava_lang_String_Ljava_io_File_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onResponse", "(Ljava/net/HttpURLConnection;ILjava/lang/String;Ljava/io/File;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
 
 		static Delegate cb_onResponse_Ljava_net_HttpURLConnection_ILjava_lang_String_Ljava_io_File_;
 		/// <summary>
@@ -389,6 +484,26 @@ namespace HockeyApp.Metrics
 		}
 #pragma warning restore 0169
 
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='onUnexpected' and count(parameter)=3 and parameter[1][@type='java.net.HttpURLConnection'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.StringBuilder']]"
+		[Register ("onUnexpected", "(Ljava/net/HttpURLConnection;ILjava/lang/StringBuilder;)V", "GetOnUnexpected_Ljava_net_HttpURLConnection_ILjava_lang_StringBuilder_Handler")]
+		protected virtual unsafe void OnUnexpected (global::Java.Net.HttpURLConnection p0, int p1, global::Java.Lang.StringBuilder p2)
+		{
+			if (id_onUnexpected_Ljava_net_HttpURLConnection_ILjava_lang_StringBuilder_ == IntPtr.Zero)
+				id_onUnexpected_Ljava_net_HttpURLConnection_ILjava_lang_StringBuilder_ = JNIEnv.GetMethodID (class_ref, "onUnexpected", "(Ljava/net/HttpURLConnection;ILjava/lang/StringBuilder;)V");
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_onUnexpected_Ljava_net_HttpURLConnection_ILjava_lang_StringBuilder_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onUnexpected", "(Ljava/net/HttpURLConnection;ILjava/lang/StringBuilder;)V"), __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onUnexpected_Ljava_net_HttpURLConnection_ILjava_lang_StringBuilder_;
 		/// <summary>
 		/// The Java StringBuilder is passed as a wrapper over the same Java object, so any text
@@ -410,6 +525,25 @@ namespace HockeyApp.Metrics
 			return cb_onUnexpected_Ljava_net_HttpURLConnection_ILjava_lang_StringBuilder_;
 		}
 #pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='readResponse' and count(parameter)=2 and parameter[1][@type='java.net.HttpURLConnection'] and parameter[2][@type='java.lang.StringBuilder']]"
+		[Register ("readResponse", "(Ljava/net/HttpURLConnection;Ljava/lang/StringBuilder;)V", "GetReadResponse_Ljava_net_HttpURLConnection_Ljava_lang_StringBuilder_Handler")]
+		protected virtual unsafe void ReadResponse (global::Java.Net.HttpURLConnection p0, global::Java.Lang.StringBuilder p1)
+		{
+			if (id_readResponse_Ljava_net_HttpURLConnection_Ljava_lang_StringBuilder_ == IntPtr.Zero)
+				id_readResponse_Ljava_net_HttpURLConnection_Ljava_lang_StringBuilder_ = JNIEnv.GetMethodID (class_ref, "readResponse", "(Ljava/net/HttpURLConnection;Ljava/lang/StringBuilder;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_readResponse_Ljava_net_HttpURLConnection_Ljava_lang_StringBuilder_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "readResponse", "(Ljava/net/HttpURLConnection;Ljava/lang/StringBuilder;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_readResponse_Ljava_net_HttpURLConnection_Ljava_lang_StringBuilder_;
 		/// <summary>
@@ -470,6 +604,28 @@ namespace HockeyApp.Metrics
 			return cb_requestCount;
 		}
 #pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='send' and count(parameter)=3 and parameter[1][@type='java.net.HttpURLConnection'] and parameter[2][@type='java.io.File'] and parameter[3][@type='java.lang.String']]"
+		[Register ("send", "(Ljava/net/HttpURLConnection;Ljava/io/File;Ljava/lang/String;)V", "GetSend_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_Handler")]
+		protected virtual unsafe void Send (global::Java.Net.HttpURLConnection p0, global::Java.IO.File p1, string p2)
+		{
+			if (id_send_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_ == IntPtr.Zero)
+				id_send_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "send", "(Ljava/net/HttpURLConnection;Ljava/io/File;Ljava/lang/String;)V");
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (native_p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_send_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "send", "(Ljava/net/HttpURLConnection;Ljava/io/File;Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
 
 		static Delegate cb_send_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_;
 		/// <summary>
@@ -568,6 +724,28 @@ namespace HockeyApp.Metrics
 			return cb_triggerSending;
 		}
 #pragma warning restore 0169
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='net.hockeyapp.android.metrics']/class[@name='Sender']/method[@name='triggerSendingForTesting' and count(parameter)=3 and parameter[1][@type='java.net.HttpURLConnection'] and parameter[2][@type='java.io.File'] and parameter[3][@type='java.lang.String']]"
+		[Register ("triggerSendingForTesting", "(Ljava/net/HttpURLConnection;Ljava/io/File;Ljava/lang/String;)V", "GetTriggerSendingForTesting_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_Handler")]
+		protected virtual unsafe void TriggerSendingForTesting (global::Java.Net.HttpURLConnection p0, global::Java.IO.File p1, string p2)
+		{
+			if (id_triggerSendingForTesting_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_ == IntPtr.Zero)
+				id_triggerSendingForTesting_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "triggerSendingForTesting", "(Ljava/net/HttpURLConnection;Ljava/io/File;Ljava/lang/String;)V");
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (native_p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_triggerSendingForTesting_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "triggerSendingForTesting", "(Ljava/net/HttpURLConnection;Ljava/io/File;Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
 
 		static Delegate cb_triggerSendingForTesting_Ljava_net_HttpURLConnection_Ljava_io_File_Ljava_lang_String_;
 		/// <summary>
