@@ -74,10 +74,11 @@ namespace Tests
     {
         class Client : WebApiClient
         {
-            public Client(string baseUrl, int timeoutMilliseconds = 100000)
+            public Client(string baseUrl)
             {
                 BaseUrl = baseUrl;
-                base.Client.Timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
+                // Short, so that a server that never answers times out quickly.
+                base.Client.Timeout = TimeSpan.FromMilliseconds(300);
             }
 
             public string Url(string path) => GenerateUrl(path);
@@ -108,7 +109,7 @@ namespace Tests
             var url = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/";
             try
             {
-                using var client = new Client(url, 300);
+                using var client = new Client(url);
                 Assert.Equal(HttpStatusCode.GatewayTimeout, (await client.GetResponse(url)).StatusCode);
                 Assert.Equal(HttpStatusCode.GatewayTimeout, (await client.GetResponse(new HttpRequestMessage(HttpMethod.Get, url))).StatusCode);
             }

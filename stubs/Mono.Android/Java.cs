@@ -118,10 +118,6 @@ namespace Java.IO
 		public File (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
 		{
 		}
-
-		public File (string path) : base (Jvm.NewRef (Jvm.New ("java/io/File", path)), JniHandleOwnership.TransferLocalRef)
-		{
-		}
 	}
 
 	[Register ("java/io/Writer", DoNotGenerateAcw=true)]
