@@ -130,10 +130,13 @@ namespace Tests
 
             var json = await client.Error(new HttpResponseMessage { Content = new StringContent("{\"Message\":\"Invalid\",\"ModelState\":{\"name\":[\"Required\",\"Too short\"],\"age\":[\"Low\"]}}") });
             var text = await client.Error(new HttpResponseMessage { Content = new StringContent("Server error") });
+            var empty = await client.Error(new HttpResponseMessage { Content = new StringContent("{\"Message\":\"Empty\",\"ModelState\":{}}") });
+            var none = await client.Error(new HttpResponseMessage { Content = new StringContent("{\"Message\":\"None\",\"ModelState\":null}") });
 
             Assert.Equal("Invalid", json.Message);
             Assert.Equal(new[] { "Required", "Too short" }, json.ModelState);
             Assert.Equal(((string)null, 0), (text.Message, text.ModelState.Count));
+            Assert.Equal(("Empty", 0, "None", 0), (empty.Message, empty.ModelState.Count, none.Message, none.ModelState.Count));
         }
     }
 }

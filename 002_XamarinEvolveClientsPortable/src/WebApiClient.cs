@@ -94,8 +94,8 @@ namespace XamarinEvolve.Clients.Portable
                 if (json["ModelState"] != null)
                 {
                     // Keeps only the messages of the first ModelState entry. If ModelState has no
-                    // children, FirstOrDefault gives null and the next Children() call throws.
-                    var modelState = json["ModelState"].Children().FirstOrDefault().Children().FirstOrDefault();
+                    // children, modelState is null and ModelState stays empty.
+                    var modelState = json["ModelState"].Children().FirstOrDefault()?.Children().FirstOrDefault();
 
                     if (modelState != null)
                         model.ModelState = modelState.Select(m => (string)m).ToList();
