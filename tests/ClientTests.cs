@@ -17,7 +17,7 @@ namespace Tests
 
         public FeedTests()
         {
-            var data = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "002_XamarinEvolveClientsPortable", "data");
+            var data = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "XamarinEvolve.Clients.Portable", "data");
             foreach (var file in Directory.GetFiles(data))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(folder, "not-json.txt"), "BEGIN:VCALENDAR");

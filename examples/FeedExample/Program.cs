@@ -1,4 +1,4 @@
-// Loads the sample timetable feed of 002_XamarinEvolveClientsPortable/data from the local feed
+// Loads the sample timetable feed of XamarinEvolve.Clients.Portable/data from the local feed
 // host in stubs/, as sessions and as featured events.
 using System;
 using System.IO;
@@ -11,7 +11,7 @@ namespace FeedExample
     {
         static async Task Main()
         {
-            var data = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "002_XamarinEvolveClientsPortable", "data");
+            var data = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "XamarinEvolve.Clients.Portable", "data");
             using var server = new Stubs.LocalServer(data);
             Environment.SetEnvironmentVariable("TIMETABLE_FEED_URL", server.Url + "timetable.json");
 
