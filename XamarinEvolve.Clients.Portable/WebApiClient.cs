@@ -128,12 +128,12 @@ namespace XamarinEvolve.Clients.Portable
             {
                 response = await Client.GetAsync(url);
             }
-            catch (TaskCanceledException tcex)
+            catch (TaskCanceledException)
             {
                 // connection request timeout
                 response = new HttpResponseMessage { StatusCode = HttpStatusCode.GatewayTimeout };
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 response = new HttpResponseMessage { StatusCode = HttpStatusCode.BadRequest };
             }
@@ -149,7 +149,7 @@ namespace XamarinEvolve.Clients.Portable
                // here.
                response = await Client.GetStringAsync(url);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 response = null;
             }
@@ -167,12 +167,12 @@ namespace XamarinEvolve.Clients.Portable
             {
                 response = await Client.SendAsync(request);
             }
-            catch (TaskCanceledException tcex)
+            catch (TaskCanceledException)
             {
                 // connection request timeout
                 response = new HttpResponseMessage { StatusCode = HttpStatusCode.GatewayTimeout };
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 response = new HttpResponseMessage { StatusCode = HttpStatusCode.BadRequest };
             }
@@ -183,12 +183,12 @@ namespace XamarinEvolve.Clients.Portable
         {
             // Null properties are left out of the JSON, so the server sees them as absent rather
             // than null.
-            var _serializerSettings = new JsonSerializerSettings
+            var serializerSettings = new JsonSerializerSettings
             {
                 NullValueHandling = NullValueHandling.Ignore
             };
 
-            string serializedObject = JsonConvert.SerializeObject(jsonObject, Formatting.None, _serializerSettings);
+            string serializedObject = JsonConvert.SerializeObject(jsonObject, Formatting.None, serializerSettings);
             StringContent stringContent = new StringContent(serializedObject);
             stringContent.Headers.ContentType = new MediaTypeHeaderValue(MIMETYPE);
 
@@ -197,24 +197,24 @@ namespace XamarinEvolve.Clients.Portable
 
         public string GetJson(object jsonObject)
         {
-            var _serializerSettings = new JsonSerializerSettings
+            var serializerSettings = new JsonSerializerSettings
             {
                 NullValueHandling = NullValueHandling.Ignore
             };
 
-            string serializedObject = JsonConvert.SerializeObject(jsonObject, Formatting.None, _serializerSettings);
+            string serializedObject = JsonConvert.SerializeObject(jsonObject, Formatting.None, serializerSettings);
 
             return serializedObject;
         }
 
         public string GetIndentedJson(object jsonObject)
         {
-            var _serializerSettings = new JsonSerializerSettings
+            var serializerSettings = new JsonSerializerSettings
             {
                 NullValueHandling = NullValueHandling.Ignore
             };
 
-            string serializedObject = JsonConvert.SerializeObject(jsonObject, Formatting.Indented, _serializerSettings);
+            string serializedObject = JsonConvert.SerializeObject(jsonObject, Formatting.Indented, serializerSettings);
 
             return serializedObject;
         }

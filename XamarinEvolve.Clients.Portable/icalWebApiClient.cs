@@ -104,8 +104,8 @@ namespace XamarinEvolve.Clients.Portable
                         IList<FeaturedEvent> featuredEvents = new List<FeaturedEvent>();
                         foreach (JToken item in results)
                         {
-                            FeaturedEvent s = JsonConvert.DeserializeObject<FeaturedEvent>(item.ToString());
-                            featuredEvents.Add(s);
+                            FeaturedEvent featuredEvent = JsonConvert.DeserializeObject<FeaturedEvent>(item.ToString());
+                            featuredEvents.Add(featuredEvent);
                         }
 
                         return featuredEvents;
