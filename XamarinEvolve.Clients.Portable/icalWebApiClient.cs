@@ -30,7 +30,7 @@ namespace XamarinEvolve.Clients.Portable
         /// Hides the base virtual Dispose rather than overriding it; a call through a WebApiClient
         /// reference goes straight to the base method.
         /// </summary>
-        public void Dispose()
+        public new void Dispose()
         {
             base.Dispose();
         }
